@@ -115,8 +115,8 @@ namespace Infragistics.Controls.Charts
     /// </summary>
     public class LineSeries : FrameworkElement
     {
-        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register(
-            nameof(ItemsSource), typeof(IEnumerable), typeof(LineSeries));
+        public static readonly DependencyProperty ItemsSourceProperty =
+            CategoryXAxis.ItemsSourceProperty.AddOwner(typeof(LineSeries));
 
         public static readonly DependencyProperty XAxisProperty = DependencyProperty.Register(
             nameof(XAxis), typeof(CategoryXAxis), typeof(LineSeries));
