@@ -5,13 +5,12 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Data;
-using System.Windows.Markup;
 using System.Windows;
 using Infragistics.Windows;
 
 namespace LineSeriesToolTip
 {
-    public partial class MainWindow : Window, IComponentConnector
+    public partial class MainWindow : Window
     {
         public MainWindow()
         {
