@@ -44,18 +44,15 @@ namespace LineSeriesToolTip
             var dataRect = axis.SeriesViewer.WindowRect;
             // The pointer position is measured relative to the first ContentPresenter found under
             // the chart.
-            var p = Infragistics.Windows.Utilities.GetDescendantFromType(
-                    axis.SeriesViewer, typeof(ContentPresenter), false);
-            var cp = p as ContentPresenter;
+            var cp = Utilities.GetDescendantFromType(
+                    axis.SeriesViewer, typeof(ContentPresenter), false) as ContentPresenter;
             Point mousePosition = Mouse.GetPosition(cp);
             // This maps the pointer's pixel X back to a category position, using the chart's
             // current zoom window (WindowRect) and the on-screen size.
             var px = axis.GetUnscaledValue(mousePosition.X, new ScalerParams(
                 dataRect, windowRect, axis.IsInverted));
             // The cast truncates, so a position of 3.7 picks item 3, "Item 3".
-            var xpx = (int) px;
-            var item
-            = axis.ItemsSource.Cast<AxisData>().ElementAt(xpx);
+            var item = axis.ItemsSource.Cast<AxisData>().ElementAt((int) px);
             return item.Label;
         }
 
