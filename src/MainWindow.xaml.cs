@@ -40,8 +40,8 @@ namespace LineSeriesToolTip
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var axis = value as CategoryXAxis;
-            var windowRect = new Rect(0, 0, axis.ActualWidth, axis.SeriesViewer.ActualHeight);
-            var dataRect = axis.SeriesViewer.WindowRect;
+            var viewportRect = new Rect(0, 0, axis.ActualWidth, axis.SeriesViewer.ActualHeight);
+            var windowRect = axis.SeriesViewer.WindowRect;
             // The pointer position is measured relative to the first ContentPresenter found under
             // the chart.
             var cp = Utilities.GetDescendantFromType(
@@ -50,7 +50,7 @@ namespace LineSeriesToolTip
             // This maps the pointer's pixel X back to a category position, using the chart's
             // current zoom window (WindowRect) and the on-screen size.
             var px = axis.GetUnscaledValue(mousePosition.X, new ScalerParams(
-                dataRect, windowRect, axis.IsInverted));
+                windowRect, viewportRect, axis.IsInverted));
             // The cast truncates, so a position of 3.7 picks item 3, "Item 3".
             var item = axis.ItemsSource.Cast<AxisData>().ElementAt((int) px);
             return item.Label;

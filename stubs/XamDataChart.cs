@@ -84,9 +84,9 @@ namespace Infragistics.Controls.Charts
         /// Maps a pixel X in the viewport to a category position: the n items share the chart's width
         /// equally, item i over [i, i + 1), seen through the window rect.
         /// </summary>
-        public double GetUnscaledValue(double unscaledValue, ScalerParams p)
+        public double GetUnscaledValue(double scaledValue, ScalerParams p)
         {
-            var inView = (unscaledValue - p.ViewportRect.Left) / p.ViewportRect.Width;
+            var inView = (scaledValue - p.ViewportRect.Left) / p.ViewportRect.Width;
             if (p.IsInverted)
             {
                 inView = 1 - inView;
