@@ -20,9 +20,8 @@ namespace LineSeriesToolTip
             var chartData = ChartData.GenerateData(10);
 
             var axisData = new ObservableCollection<AxisData>();
-            // This loop count must match the count passed to GenerateData, so that every data
-            // point has a label.
-            for (int i = 0; i < 10; i++)
+            // One label for each data point.
+            for (int i = 0; i < chartData.Count; i++)
             {
                 axisData.Add(new AxisData { Index = i, Label = "Item " + i, Date = DateTime.Now.AddDays(i) });
             }
